@@ -13,13 +13,13 @@ namespace WG_Agent
     {
         #region member instance
 
-        [DllImport ("FENRIREL-AgentClient.dll")]
+        [DllImport("WG-AgentClient.dll")]
         public static extern Int32 GetPORTID_Amount();
 
-        [DllImport("FENRIREL-AgentClient.dll")]
+        [DllImport("WG-AgentClient.dll")]
         public static extern Int32 GetServerStatus();
 
-        [DllImport("FENRIREL-AgentClient.dll")]
+        [DllImport("WG-AgentClient.dll")]
         public static extern void RefreshAccountSetting();
 
         //定義委託
