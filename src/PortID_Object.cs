@@ -16,7 +16,7 @@ namespace WG_Agent
         public static extern bool GetPORTID_Status(Int32 index);
 
         //Record檔案, 在程式的工作目錄
-        public const string RecordFile = "AccountSetting.xml";
+        private const string RecordFile = "AccountSetting.xml";
         private XmlDocument m_doc = new XmlDocument();
 
         public List<AgentID_DS> AgentID_List = new List<AgentID_DS>();

@@ -4,14 +4,13 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using WG_Agent;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace WG_Agent.Tests
 {
-    // Each test runs in a new working folder holding the record, the stand-in's server file and the driver folders.
+    // Each test runs in a new working folder holding the record and the stand-in's server file.
     public abstract class ClientTest : IDisposable
     {
         private readonly string oldDir = Environment.CurrentDirectory;
