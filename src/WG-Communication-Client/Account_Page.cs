@@ -353,6 +353,11 @@ namespace WG_Agent
                 MessageBox.Show("Driver Not found!", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
+            if (Form1.Is_Updating == true)
+            {
+                MessageBox.Show("There is another PAC updating the Win-GRAF Driver.");
+                return;
+            }
             string[] files = System.IO.Directory.GetFiles(selectPath);
             if (files.Length > 0)
             {
@@ -382,6 +387,10 @@ namespace WG_Agent
 					status = StartUpdateDriver(this.Agnet_item.portID);
 					if (status == false)
 					{
+						Form1.Is_Updating = false;
+						btn.Visible = true;
+						this.progresslbl.Visible=false;
+						this.progress_Steplbl.Visible=false;
 						MessageBox.Show("Update Fail");
 					}
 					else

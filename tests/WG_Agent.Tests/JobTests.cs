@@ -199,12 +199,14 @@ namespace WG_Agent.Tests
             }
 
             File.WriteAllText(Path.Combine(typeFolder, "WinGRAF.bin"), "driver");
+            File.WriteAllText(Path.Combine("D:\\temp\\Win-GRAF\\", "WinGRAF.bin"), "running");
             Form1.Is_Updating = true;
             using (Dialogs d = new Dialogs(DialogResult.Yes, DialogResult.OK, DialogResult.OK))
             {
                 update();
                 Assert.Equal("|There is another PAC updating the Win-GRAF Driver.", d.Seen[2]);
             }
+            Assert.Equal("running", File.ReadAllText(Path.Combine("D:\\temp\\Win-GRAF\\", "WinGRAF.bin")));
             Form1.Is_Updating = false;
 
             HashSet<string> progress = new HashSet<string>();
@@ -226,6 +228,19 @@ namespace WG_Agent.Tests
                 Server("20002 2 6.10");
                 Pump(() => d.Seen.Count == 3);
                 Assert.Equal("Update Driver error|invalid PAC-PORT-ID or PAC off-line\nError code -7", d.Seen[2]);
+            }
+            Assert.False(Form1.Is_Updating);
+            Assert.True(btn.Visible);
+
+            // the PAC goes off-line after the tab's last look at it: the agent refuses to start
+            Server("20001 1 5.76");
+            Call(page, "GetPACInfo_all", null, null);
+            Get<Timer>(page, "GetPACInfo").Stop();
+            Server("20002 2 6.10");
+            using (Dialogs d = new Dialogs(DialogResult.Yes, DialogResult.OK, DialogResult.OK))
+            {
+                update();
+                Assert.Equal("|Update Fail", d.Seen[2]);
             }
             Assert.False(Form1.Is_Updating);
             Assert.True(btn.Visible);
