@@ -199,14 +199,15 @@ namespace WG_Agent.Tests
             }
 
             File.WriteAllText(Path.Combine(typeFolder, "WinGRAF.bin"), "driver");
-            File.WriteAllText(Path.Combine("D:\\temp\\Win-GRAF\\", "WinGRAF.bin"), "running");
+            string runningFile = Path.Combine("D:\\temp\\Win-GRAF\\", "WinGRAF.bin");
+            File.WriteAllText(runningFile, "running");
             Form1.Is_Updating = true;
             using (Dialogs d = new Dialogs(DialogResult.Yes, DialogResult.OK, DialogResult.OK))
             {
                 update();
                 Assert.Equal("|There is another PAC updating the Win-GRAF Driver.", d.Seen[2]);
             }
-            Assert.Equal("running", File.ReadAllText(Path.Combine("D:\\temp\\Win-GRAF\\", "WinGRAF.bin")));
+            Assert.Equal("running", File.ReadAllText(runningFile));
             Form1.Is_Updating = false;
 
             HashSet<string> progress = new HashSet<string>();
