@@ -43,7 +43,7 @@ namespace WG_Agent
             return item;
         }
 
-        public void GetPorIDSetting(ref AgentID_DS item)
+        public void GetPortIDSetting(ref AgentID_DS item)
         {
             page.GetItem(ref agent_item);
             item = agent_item;

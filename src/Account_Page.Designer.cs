@@ -32,7 +32,7 @@ namespace WG_Agent
             this.PORTID_Lbl = new System.Windows.Forms.Label();
             this.PACID_Label = new System.Windows.Forms.Label();
             this.DescriptionLbl = new System.Windows.Forms.Label();
-            this.UdateDriverBtn = new System.Windows.Forms.Button();
+            this.UpdateDriverBtn = new System.Windows.Forms.Button();
             this.PAC_Namelbl = new System.Windows.Forms.Label();
             this.progresslbl = new System.Windows.Forms.Label();
             this.progress_Steplbl = new System.Windows.Forms.Label();
@@ -86,16 +86,16 @@ namespace WG_Agent
             this.DescriptionLbl.TabIndex = 21;
             this.DescriptionLbl.Text = "Description :";
             // 
-            // UdateDriverBtn
+            // UpdateDriverBtn
             // 
-            this.UdateDriverBtn.Font = new System.Drawing.Font("Cambria", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.UdateDriverBtn.Location = new System.Drawing.Point(5, 307);
-            this.UdateDriverBtn.Name = "UdateDriverBtn";
-            this.UdateDriverBtn.Size = new System.Drawing.Size(163, 27);
-            this.UdateDriverBtn.TabIndex = 23;
-            this.UdateDriverBtn.Text = "Update Win-GRAF Driver";
-            this.UdateDriverBtn.UseVisualStyleBackColor = true;
-            this.UdateDriverBtn.MouseClick += new System.Windows.Forms.MouseEventHandler(this.UdateDriverBtn_MouseClick);
+            this.UpdateDriverBtn.Font = new System.Drawing.Font("Cambria", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.UpdateDriverBtn.Location = new System.Drawing.Point(5, 307);
+            this.UpdateDriverBtn.Name = "UpdateDriverBtn";
+            this.UpdateDriverBtn.Size = new System.Drawing.Size(163, 27);
+            this.UpdateDriverBtn.TabIndex = 23;
+            this.UpdateDriverBtn.Text = "Update Win-GRAF Driver";
+            this.UpdateDriverBtn.UseVisualStyleBackColor = true;
+            this.UpdateDriverBtn.MouseClick += new System.Windows.Forms.MouseEventHandler(this.UpdateDriverBtn_MouseClick);
             // 
             // PAC_Namelbl
             // 
@@ -221,7 +221,7 @@ namespace WG_Agent
             this.Controls.Add(this.progress_Steplbl);
             this.Controls.Add(this.progresslbl);
             this.Controls.Add(this.PAC_Namelbl);
-            this.Controls.Add(this.UdateDriverBtn);
+            this.Controls.Add(this.UpdateDriverBtn);
             this.Controls.Add(this.DescriptionLbl);
             this.Controls.Add(this.PorID_Lbl);
             this.Controls.Add(this.PORTID_Lbl);

@@ -40,8 +40,8 @@ namespace WG_Agent
         private Label PORTID_Lbl;
         private Label PACID_Label;
         private Label DescriptionLbl;
-        private Button UdateDriverBtn;
-        private AgentID_DS Agnet_item;
+        private Button UpdateDriverBtn;
+        private AgentID_DS Agent_item;
         private Label PAC_Namelbl;
         private Label progresslbl;
         private Label progress_Steplbl;
@@ -111,7 +111,7 @@ namespace WG_Agent
                 this.PorID_Lbl.Text = item.portID.ToString();
                 this.DescriptionTxt.Text = item.description;
                 this.DescriptionTxtLbl.Text = item.description;
-                Agnet_item = item;
+                Agent_item = item;
                 _parent = parent;
                 SetPort(item.portID);
                 GetPACInfo.Start();
@@ -129,9 +129,9 @@ namespace WG_Agent
             {
                 if (re.user_name != "")
                 {
-                    Agnet_item.portID_Name = re.user_name;
-                    PAC_Namelbl.Text=Agnet_item.portID_Name;
-					_parent.Text=Agnet_item.portID_Name;
+                    Agent_item.portID_Name = re.user_name;
+                    PAC_Namelbl.Text=Agent_item.portID_Name;
+					_parent.Text=Agent_item.portID_Name;
                     ((AccountSettingTabPage)_parent).ParentInvalidate();
                     if (updateItemHandler != null)
                     {
@@ -148,13 +148,13 @@ namespace WG_Agent
         public void GetItem(ref AgentID_DS item)
         {
 
-            Agnet_item.description = DescriptionTxt.Text;
-			Agnet_item.portID_Name=PAC_Namelbl.Text;
-			item=Agnet_item;
+            Agent_item.description = DescriptionTxt.Text;
+			Agent_item.portID_Name=PAC_Namelbl.Text;
+			item=Agent_item;
         }
         public  void SetItem(AgentID_DS item)
         {
-			Agnet_item=item;
+			Agent_item=item;
         }
         
         void GetStepUpdateTrigger(object sender, EventArgs args)
@@ -186,7 +186,7 @@ namespace WG_Agent
                             MessageBoxButtons.OK,MessageBoxIcon.Error);
 				Form1.Is_Updating = false;
                 CnacelStepUpdate();
-                UdateDriverBtn.Visible = true;
+                UpdateDriverBtn.Visible = true;
 				this.progresslbl.Visible=false;
 				this.progress_Steplbl.Visible=false;
                 string[] files = System.IO.Directory.GetFiles("D:\\temp\\Win-GRAF");
@@ -312,7 +312,7 @@ namespace WG_Agent
 			return msg;
 		}
 
-        private void UdateDriverBtn_MouseClick(object sender, MouseEventArgs e)
+        private void UpdateDriverBtn_MouseClick(object sender, MouseEventArgs e)
         {
             Button btn = (Button)sender;
             bool status=false;
@@ -362,13 +362,13 @@ namespace WG_Agent
             if (files.Length > 0)
             {
                 string file;
-                string safileName;
+                string safeFileName;
                 foreach (string fullfile in files)
                 {
                     file = fullfile;
-                    safileName = GetSafeFilename(file);
-                    safileName = "D:\\temp\\Win-GRAF\\"+safileName;
-                    System.IO.File.Copy(file, safileName, true);
+                    safeFileName = GetSafeFilename(file);
+                    safeFileName = "D:\\temp\\Win-GRAF\\"+safeFileName;
+                    System.IO.File.Copy(file, safeFileName, true);
                 }
             }
             else
@@ -384,7 +384,7 @@ namespace WG_Agent
 					btn.Visible = false;
 				   this.progresslbl.Visible=true;
 				   this.progress_Steplbl.Visible=true;
-					status = StartUpdateDriver(this.Agnet_item.portID);
+					status = StartUpdateDriver(this.Agent_item.portID);
 					if (status == false)
 					{
 						Form1.Is_Updating = false;
@@ -403,11 +403,11 @@ namespace WG_Agent
         }
         private void UpdateBtnTmrEn(object sender, EventArgs arg)
         {
-            UdateDriverBtn.Visible = true;
-            UdateDriverBtn.Enabled = false;
+            UpdateDriverBtn.Visible = true;
+            UpdateDriverBtn.Enabled = false;
             this.progresslbl.Visible = false;
             this.progress_Steplbl.Visible = false;
-            UdateDriverBtn.Enabled = true;
+            UpdateDriverBtn.Enabled = true;
             UpdateBtnTmr.Stop();
         }
         private string GetSafeFilename(string arg)
@@ -512,9 +512,9 @@ namespace WG_Agent
         public override bool Equals(object obj)
         {
             if (obj == null) return false;
-            AgentID_DS objAsPart = obj as AgentID_DS;
-            if (objAsPart == null) return false;
-            else return Equals(objAsPart);
+            AgentID_DS objAsAgentID = obj as AgentID_DS;
+            if (objAsAgentID == null) return false;
+            else return Equals(objAsAgentID);
         }
         public override int GetHashCode()
         {

@@ -38,12 +38,12 @@ namespace WG_Agent
         private System.Windows.Forms.Timer check_ConnTmr;
 
         //確認Agent連線次數
-        private int logou_count = 0;
+        private int logout_count = 0;
         //目前所選的PortID
         private int select_port_row = 0;
 
         //確認允許可以新增幾個頁面
-        private const int MaxTablPageCount = 1;
+        private const int MaxTabPageCount = 1;
         private int TabPageCount = 0;
         #endregion
 
@@ -100,10 +100,10 @@ namespace WG_Agent
             int lTGetServerST = GetServerStatus();
             if (lTGetServerST == -1)
             {
-                logou_count++;
-                if (logou_count >= 10)
+                logout_count++;
+                if (logout_count >= 10)
                 {
-                    logou_count = 0;
+                    logout_count = 0;
                     Logout_act_retry();
                     return;
                 }
@@ -122,7 +122,7 @@ namespace WG_Agent
             else
             {
                 //連線成功就歸零
-                logou_count = 0;
+                logout_count = 0;
                 WGServerLbl.ForeColor = Color.Green;
                 WGServerLbl.Text = "Server Connected";
             }
@@ -213,7 +213,7 @@ namespace WG_Agent
             if (AgentIDGridView.CurrentCell == null) return;
 
             //確認允許可以新增幾個頁面
-            if (TabPageCount >= MaxTablPageCount) return;
+            if (TabPageCount >= MaxTabPageCount) return;
 
             //取出指定Index
             int r = AgentIDGridView.CurrentCell.RowIndex;
@@ -244,7 +244,7 @@ namespace WG_Agent
             if (AgentIDGridView.CurrentCell == null) return;
 
             //確認允許可以新增幾個頁面
-            if (TabPageCount >= MaxTablPageCount) return;
+            if (TabPageCount >= MaxTabPageCount) return;
 
             //取出指定index
             int r = AgentIDGridView.CurrentCell.RowIndex;
@@ -385,7 +385,7 @@ namespace WG_Agent
                 AgentID_DS tabItem = null;
                 for (int i = 1; i < AccountTabCtrl.TabPages.Count; i++)
                 {
-                    ((AccountSettingTabPage)AccountTabCtrl.TabPages[i]).GetPorIDSetting(ref tabItem);
+                    ((AccountSettingTabPage)AccountTabCtrl.TabPages[i]).GetPortIDSetting(ref tabItem);
                     if (tabItem.portID == item.portID)
                     {
                         MessageBox.Show("Please Close the Tab Page First", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -489,7 +489,7 @@ namespace WG_Agent
                 if (imageRect.Contains(e.Location))
                 {
                     //判斷是否有儲存new PAC-PORT-ID
-                    ((AccountSettingTabPage)AccountTabCtrl.TabPages[i]).GetPorIDSetting(ref item);
+                    ((AccountSettingTabPage)AccountTabCtrl.TabPages[i]).GetPortIDSetting(ref item);
                     ((AccountSettingTabPage)AccountTabCtrl.TabPages[i]).StopTimer();
 
                     int index = ((AccountSettingTabPage)AccountTabCtrl.TabPages[i]).DGView_RowIndex;
@@ -512,7 +512,7 @@ namespace WG_Agent
         private void UpdateAgentItem()
         {
             AgentID_DS item = null;
-            ((AccountSettingTabPage)AccountTabCtrl.TabPages[1]).GetPorIDSetting(ref item);
+            ((AccountSettingTabPage)AccountTabCtrl.TabPages[1]).GetPortIDSetting(ref item);
 
             m_portIDobj.UpdatePortID_List(item);
             int index = ((AccountSettingTabPage)AccountTabCtrl.TabPages[1]).DGView_RowIndex;

@@ -188,9 +188,9 @@ namespace WG_Agent.Tests
             Start();
             Account_Page page = OpenTab(0);
             Call(page, "GetPACInfo_all", null, null);
-            Button btn = Get<Button>(page, "UdateDriverBtn");
+            Button btn = Get<Button>(page, "UpdateDriverBtn");
             Label step = Get<Label>(page, "progress_Steplbl");
-            Action update = () => Call(page, "UdateDriverBtn_MouseClick", btn, LeftClick);
+            Action update = () => Call(page, "UpdateDriverBtn_MouseClick", btn, LeftClick);
 
             using (Dialogs d = new Dialogs(DialogResult.Yes, DialogResult.OK, DialogResult.OK))
             {
