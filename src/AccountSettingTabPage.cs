@@ -22,7 +22,7 @@ namespace WG_Agent
         }
 
         //Tab Page Setting
-        public void GetAirSetting(AgentID_DS item, int rowindex, TabControl parent)
+        public void LoadSetting(AgentID_DS item, int rowindex, TabControl parent)
         {
             this.Text = item.portID_Name;
 

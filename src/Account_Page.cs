@@ -48,7 +48,7 @@ namespace WG_Agent
         private Timer UpdateStepTmr;
         private Button RenameBtn;
         private RichTextBox DescriptionTxt;
-        private Timer GetPACInfo;
+        private Timer GetPACInfoTmr;
         private Label label_pactype;
         private Label PacTypeLbl;
         private Label label_driver_ver;
@@ -90,16 +90,16 @@ namespace WG_Agent
             UpdateStepTmr = new Timer();
             UpdateStepTmr.Interval = 250;
             UpdateStepTmr.Tick += new EventHandler(GetStepUpdateTrigger);
-            GetPACInfo = new Timer();
-            GetPACInfo.Interval =100;
-            GetPACInfo.Tick += new EventHandler(GetPACInfo_all);
+            GetPACInfoTmr = new Timer();
+            GetPACInfoTmr.Interval =100;
+            GetPACInfoTmr.Tick += new EventHandler(GetPACInfo_all);
             UpdateBtnTmr = new Timer();
             UpdateBtnTmr.Interval = 80000;
             UpdateBtnTmr.Tick += new EventHandler(UpdateBtnTmrEn);
         }
 		public void StopTimer()
         {
-            GetPACInfo.Stop();
+            GetPACInfoTmr.Stop();
             UpdateStepTmr.Stop();
             UpdateBtnTmr.Stop();
         }
@@ -114,7 +114,7 @@ namespace WG_Agent
                 Agent_item = item;
                 _parent = parent;
                 SetPort(item.portID);
-                GetPACInfo.Start();
+                GetPACInfoTmr.Start();
             }
             catch
             {

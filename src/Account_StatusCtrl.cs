@@ -40,7 +40,7 @@ namespace WG_Agent
         //確認Agent連線次數
         private int logout_count = 0;
         //目前所選的PortID
-        private int select_port_row = 0;
+        private int selected_portID = 0;
 
         //確認允許可以新增幾個頁面
         private const int MaxTabPageCount = 1;
@@ -178,12 +178,12 @@ namespace WG_Agent
 
             AgentIDGridView.CurrentCell = null;
             //選擇前次選擇的行
-            if (select_port_row != 0)
+            if (selected_portID != 0)
             {
                 for (int i = 0; i < AgentIDGridView.RowCount; i++)
                 {
                     int pID = Convert.ToInt32(AgentIDGridView.Rows[i].Cells[1].Value);
-                    if (pID == select_port_row)
+                    if (pID == selected_portID)
                     {
                         AgentIDGridView.Rows[i].Cells[0].Selected = true;
                     }
@@ -220,22 +220,22 @@ namespace WG_Agent
             int selectindex = AgentIDGridView.CurrentCell.RowIndex;
             int selectportID = Convert.ToInt32(AgentIDGridView.Rows[selectindex].Cells[1].Value);    //取出port id
 
-            AccountSettingTabPage TabSetting_1 = new AccountSettingTabPage();
+            AccountSettingTabPage tabSetting = new AccountSettingTabPage();
 
             Account_Page.OnUpdateItem += UpdateAgentItem;
 
-            AccountTabCtrl.Controls.Add(TabSetting_1);              //增加一個tab分頁
-            AccountTabCtrl.SelectedTab = TabSetting_1;             //新增分頁後跳至新分頁
+            AccountTabCtrl.Controls.Add(tabSetting);              //增加一個tab分頁
+            AccountTabCtrl.SelectedTab = tabSetting;             //新增分頁後跳至新分頁
 
             TabPageCount++;
 
             //記住目前的row
-            select_port_row = selectportID;
+            selected_portID = selectportID;
 
             AgentID_DS item = m_portIDobj.Find_PortID_Object(selectportID);
 
             //設定Account設定所需的參數
-            TabSetting_1.GetAirSetting(item, selectindex, AccountTabCtrl);
+            tabSetting.LoadSetting(item, selectindex, AccountTabCtrl);
         }
         //Click, 看選擇哪個row
         private void AgentIDGridView_Click(object sender, EventArgs e)
@@ -251,7 +251,7 @@ namespace WG_Agent
             int selectindex = AgentIDGridView.CurrentCell.RowIndex;
             int selectportID = Convert.ToInt32(AgentIDGridView.Rows[selectindex].Cells[1].Value);    //取出port id
 
-            select_port_row = selectportID;
+            selected_portID = selectportID;
 
             AgentID_DS item = m_portIDobj.Find_PortID_Object(selectportID);
 

@@ -110,7 +110,7 @@ namespace WG_Agent.Tests
             Assert.Equal("oven", Get<Label>(page, "DescriptionTxtLbl").Text);
             Assert.Equal("XP-8xx8-CE6", Get<Label>(page, "PacTypeLbl").Text);
             Assert.Equal("5.76", Get<Label>(page, "Driver_Verlbl").Text);
-            Assert.True(Get<Timer>(page, "GetPACInfo").Enabled);
+            Assert.True(Get<Timer>(page, "GetPACInfoTmr").Enabled);
 
             OpenTab(1);
             Assert.Equal(2, Tabs.TabPages.Count);
@@ -171,7 +171,7 @@ namespace WG_Agent.Tests
 
             CloseTab();
             Assert.Single(Tabs.TabPages);
-            Assert.False(Get<Timer>(page, "GetPACInfo").Enabled);
+            Assert.False(Get<Timer>(page, "GetPACInfoTmr").Enabled);
             Assert.Equal("Line-A", Cell(0, 0));
             Assert.Contains("Name=\"Line-A\" Description=\"dryer\"", Record());
             Assert.Equal("Line-C", OpenTab(1).Parent.Text);
@@ -236,7 +236,7 @@ namespace WG_Agent.Tests
             // the PAC goes off-line after the tab's last look at it: the agent refuses to start
             Server("20001 1 5.76");
             Call(page, "GetPACInfo_all", null, null);
-            Get<Timer>(page, "GetPACInfo").Stop();
+            Get<Timer>(page, "GetPACInfoTmr").Stop();
             Server("20002 2 6.10");
             using (Dialogs d = new Dialogs(DialogResult.Yes, DialogResult.OK, DialogResult.OK))
             {
