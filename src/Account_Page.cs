@@ -361,11 +361,9 @@ namespace WG_Agent
             string[] files = System.IO.Directory.GetFiles(selectPath);
             if (files.Length > 0)
             {
-                string file;
                 string safeFileName;
-                foreach (string fullfile in files)
+                foreach (string file in files)
                 {
-                    file = fullfile;
                     safeFileName = GetSafeFilename(file);
                     safeFileName = "D:\\temp\\Win-GRAF\\"+safeFileName;
                     System.IO.File.Copy(file, safeFileName, true);
@@ -414,8 +412,7 @@ namespace WG_Agent
         {
 
             string[] path1 = arg.Split(new char[] { '\\' });
-            string temp = path1[path1.Length - 1];
-            return temp;
+            return path1[path1.Length - 1];
         }
        private void GetPACInfo_all(object sender, EventArgs args)
         {
@@ -518,7 +515,7 @@ namespace WG_Agent
         }
         public override int GetHashCode()
         {
-            return (int)portID;
+            return portID;
         }
         public bool Equals(AgentID_DS other)
         {

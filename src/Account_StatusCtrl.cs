@@ -93,9 +93,7 @@ namespace WG_Agent
 
         private void Check_Conn(object sender, EventArgs args)
         {
-            Int32 lTPORTIDcount = 0;
-
-            lTPORTIDcount = GetPORTID_Amount();
+            Int32 lTPORTIDcount = GetPORTID_Amount();
 
             int lTGetServerST = GetServerStatus();
             if (lTGetServerST == -1)
@@ -216,7 +214,6 @@ namespace WG_Agent
             if (TabPageCount >= MaxTabPageCount) return;
 
             //取出指定Index
-            int r = AgentIDGridView.CurrentCell.RowIndex;
             int selectindex = AgentIDGridView.CurrentCell.RowIndex;
             int selectportID = Convert.ToInt32(AgentIDGridView.Rows[selectindex].Cells[1].Value);    //取出port id
 
@@ -247,7 +244,6 @@ namespace WG_Agent
             if (TabPageCount >= MaxTabPageCount) return;
 
             //取出指定index
-            int r = AgentIDGridView.CurrentCell.RowIndex;
             int selectindex = AgentIDGridView.CurrentCell.RowIndex;
             int selectportID = Convert.ToInt32(AgentIDGridView.Rows[selectindex].Cells[1].Value);    //取出port id
 
@@ -366,7 +362,6 @@ namespace WG_Agent
             }
 
             //取出指定index
-            int r = AgentIDGridView.CurrentCell.RowIndex;
             int selectindex = AgentIDGridView.CurrentCell.RowIndex;
 
             int selectportID = Convert.ToInt32(AgentIDGridView.Rows[selectindex].Cells[1].Value);    //取出port id
@@ -399,7 +394,7 @@ namespace WG_Agent
 
                 AgentIDGridView.Rows.Clear();
 
-                bool status = m_portIDobj.GetListfromAgentClient();
+                m_portIDobj.GetListfromAgentClient();
                 m_portIDobj.SetPortName();
                 Import_to_View();
                 m_portIDobj.Save_Agent_List();
@@ -466,7 +461,7 @@ namespace WG_Agent
                 e.Graphics.DrawImage(WG_Agent.Properties.Resources.Close, e.Bounds.Right - 17, e.Bounds.Top + 2);
             }
 
-            Brush BackBrush = new SolidBrush(Color.Black); ;
+            Brush BackBrush = new SolidBrush(Color.Black);
 
             StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Near;
