@@ -12,7 +12,7 @@ namespace WG_Agent.Tests
         private static readonly MouseEventArgs LeftClick = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
 
         [Fact]
-        public void Job1_StartShowsConnectionsAndBeginsPolling()
+        public void StartShowsConnectionsAndBeginsPolling()
         {
             Start();
 
@@ -24,7 +24,7 @@ namespace WG_Agent.Tests
         }
 
         [Fact]
-        public void Job2_EachCheckRefillsTheGridFromTheAgentAndTheRecord()
+        public void EachCheckRefillsTheGridFromTheAgentAndTheRecord()
         {
             Start();
             Call(Ctrl, "Check_Conn", null, null);
@@ -40,7 +40,7 @@ namespace WG_Agent.Tests
         }
 
         [Fact]
-        public void Job3_AddRefusesBadOrListedIdsElseSavesANewPac()
+        public void AddRefusesBadOrListedIdsElseSavesANewPac()
         {
             Start();
             string[] inputs = { "abc", "19999", "20001" };
@@ -68,7 +68,7 @@ namespace WG_Agent.Tests
         }
 
         [Fact]
-        public void Job4_RemoveAsksIsRefusedWhileTheTabIsOpenElseLeavesGridAndRecord()
+        public void RemoveAsksIsRefusedWhileTheTabIsOpenElseLeavesGridAndRecord()
         {
             Start();
             OpenTab(0);
@@ -99,7 +99,7 @@ namespace WG_Agent.Tests
         }
 
         [Fact]
-        public void Job5_OneTabShowsThePacsTypeAndDriverVersion()
+        public void OneTabShowsThePacsTypeAndDriverVersion()
         {
             Start();
             Account_Page page = OpenTab(0);
@@ -123,7 +123,7 @@ namespace WG_Agent.Tests
         }
 
         [Fact]
-        public void Job6_RenameRefusesAnEmptyNameElseRenamesEverywhere()
+        public void RenameRefusesAnEmptyNameElseRenamesEverywhere()
         {
             Start();
             Account_Page page = OpenTab(0);
@@ -145,7 +145,7 @@ namespace WG_Agent.Tests
         }
 
         [Fact]
-        public void Job7_AppliedDescriptionReachesPageRecordAndGrid()
+        public void AppliedDescriptionReachesPageRecordAndGrid()
         {
             Start();
             Account_Page page = OpenTab(0);
@@ -160,7 +160,7 @@ namespace WG_Agent.Tests
         }
 
         [Fact]
-        public void Job8_TheCloseMarkClosesTheTabAndKeepsNameAndDescription()
+        public void TheCloseMarkClosesTheTabAndKeepsNameAndDescription()
         {
             Start();
             Account_Page page = OpenTab(0);
@@ -178,7 +178,7 @@ namespace WG_Agent.Tests
         }
 
         [Fact]
-        public void Job9_UpdateDriverRunsToSuccessOrToTheAgentsError()
+        public void UpdateDriverRunsToSuccessOrToTheAgentsError()
         {
             string typeFolder = ".\\XP-8xx8-CE6\\";
             foreach (string folder in new[] { typeFolder, "D:\\temp\\Win-GRAF\\", "D:\\temp\\Win-GRAF" })
@@ -255,7 +255,7 @@ namespace WG_Agent.Tests
         }
 
         [Fact]
-        public void Job10_LogoutAsksThenClosesTheWindowAndTheNextStartShowsTheSamePacs()
+        public void LogoutAsksThenClosesTheWindowAndTheNextStartShowsTheSamePacs()
         {
             Start();
             using (new Dialogs(DialogResult.No))
@@ -277,7 +277,7 @@ namespace WG_Agent.Tests
         }
 
         [Fact]
-        public void Job11_LostServerShowsDisconnectedAndTheTenthFailureRestartsPolling()
+        public void LostServerShowsDisconnectedAndTheTenthFailureRestartsPolling()
         {
             Start();
             File.Delete("WG-Communication-Server.txt");
